@@ -1,0 +1,58 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class chooseLevel : MonoBehaviour
+{
+    public UnityEngine.Texture @lock;
+
+    public int loadlevel;
+
+    private bool zoom;
+
+    public virtual void OnMouseOver()
+    {
+        zoom = true;
+        // The growth stops at a scale of 0.95, so hovering enlarges a tile toward that cap. Locked
+        // tiles keep their size.
+        if (!(((UnityEngine.Component) this).transform.localScale.x > 0.95f) && ((UnityEngine.Component) this).renderer.material.mainTexture != @lock)
+        {
+            ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with {x = ((UnityEngine.Component) this).transform.localScale.x + 0.7f * UnityEngine.Time.deltaTime};
+            ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with {y = ((UnityEngine.Component) this).transform.localScale.y + 0.7f * UnityEngine.Time.deltaTime};
+        }
+    }
+
+    /// <summary>
+    /// Clearing the flag hands the tile back to Update, which shrinks it.
+    /// </summary>
+    public virtual void OnMouseExit() => zoom = false;
+
+    public virtual void OnMouseDown()
+    {
+        // A tile still showing the lock texture cannot be clicked; the others load their scene
+        // index.
+        if (((UnityEngine.Component) this).renderer.material.mainTexture != @lock) UnityEngine.Application.LoadLevel(loadlevel);
+    }
+
+    public virtual void Update()
+    {
+        // A tile only shrinks while its scale is at least 1.4. A tile that hover left below 0.95
+        // is never shrunk.
+        if (!zoom && ((UnityEngine.Component) this).renderer.material.mainTexture != @lock)
+            if (!(((UnityEngine.Component) this).transform.localScale.x < 1.4f))
+            {
+                ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with
+                {
+                    x = ((UnityEngine.Component) this).transform.localScale.x - 0.1f * UnityEngine.Time.deltaTime
+                };
+                ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with
+                {
+                    y = ((UnityEngine.Component) this).transform.localScale.y - 0.1f * UnityEngine.Time.deltaTime
+                };
+            }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
