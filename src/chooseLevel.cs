@@ -13,9 +13,9 @@ public class chooseLevel : MonoBehaviour
     public virtual void OnMouseOver()
     {
         zoom = true;
-        // The growth stops at a scale of 0.95, so hovering enlarges a tile toward that cap. Locked
+        // The growth stops at a scale of 1.4, so hovering enlarges a tile toward that cap. Locked
         // tiles keep their size.
-        if (!(((UnityEngine.Component) this).transform.localScale.x > 0.95f) && ((UnityEngine.Component) this).renderer.material.mainTexture != @lock)
+        if (!(((UnityEngine.Component) this).transform.localScale.x > 1.4f) && ((UnityEngine.Component) this).renderer.material.mainTexture != @lock)
         {
             ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with {x = ((UnityEngine.Component) this).transform.localScale.x + 0.7f * UnityEngine.Time.deltaTime};
             ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with {y = ((UnityEngine.Component) this).transform.localScale.y + 0.7f * UnityEngine.Time.deltaTime};
@@ -36,10 +36,10 @@ public class chooseLevel : MonoBehaviour
 
     public virtual void Update()
     {
-        // A tile only shrinks while its scale is at least 1.4. A tile that hover left below 0.95
-        // is never shrunk.
+        // Once the mouse is off it, a tile shrinks while its scale is at least 0.95, back down to
+        // its resting size.
         if (!zoom && ((UnityEngine.Component) this).renderer.material.mainTexture != @lock)
-            if (!(((UnityEngine.Component) this).transform.localScale.x < 1.4f))
+            if (!(((UnityEngine.Component) this).transform.localScale.x < 0.95f))
             {
                 ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with
                 {
