@@ -59,6 +59,7 @@ public class Host
     {
         string[] words = command.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
         if (words.Length == 0) return;
+        StartNew();
         string verb = words[0], name = words.Length > 1 ? words[1] : "";
         GameObject target = GameObject.Find(name);
         if (verb == "wait" && float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
@@ -83,19 +84,27 @@ public class Host
     }
 
     /// <summary>
-    /// One frame: Start once before a component's first Update, Update, OnMouseOver on the object
-    /// under the mouse, then the coroutines whose wait is over. A coroutine ends with its object.
+    /// Start once for each component that has not started, as Unity does before a scene's first
+    /// frame takes input.
+    /// </summary>
+    void StartNew()
+    {
+        foreach (GameObject gameObject in GameObject.scene.ToList())
+            foreach (Component component in gameObject.components.ToList())
+                if (GameObject.scene.Contains(gameObject) && started.Add(component)) Call(component, "Start");
+    }
+
+    /// <summary>
+    /// One frame: Start for new components, Update, OnMouseOver on the object under the mouse, then
+    /// the coroutines whose wait is over. A coroutine ends with its object.
     /// </summary>
     void Frame()
     {
         time += Time.deltaTime;
+        StartNew();
         foreach (GameObject gameObject in GameObject.scene.ToList())
             foreach (Component component in gameObject.components.ToList())
-            {
-                if (!GameObject.scene.Contains(gameObject)) break;
-                if (started.Add(component)) Call(component, "Start");
-                Call(component, "Update");
-            }
+                if (GameObject.scene.Contains(gameObject) && started.Contains(component)) Call(component, "Update");
 
         if (Shown(mouse)) Send(mouse, "OnMouseOver");
         foreach (Coroutine coroutine in coroutines.ToList())

@@ -185,6 +185,8 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) => ints.TryGetValue(key, out int value) ? value : defaultValue;
 
         public static void SetInt(string key, int value) => ints[key] = value;
+
+        public static void DeleteAll() => ints.Clear();
     }
 
     public static class Application
