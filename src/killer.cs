@@ -38,12 +38,16 @@ public class killer : MonoBehaviour
                 }
                 else
                 {
-                    // Scene 17 is the last level. It shows congratulations instead of the next
-                    // level button, and saves 15 without comparing it to the saved value.
+                    // Scene 17 is the last level. Unless a good bird failed it during a second wait,
+                    // it shows congratulations instead of the next level button, and saves 15
+                    // without comparing it to the saved value.
                     yield return new UnityEngine.WaitForSeconds(1.2f);
-                    click.turnOn = false;
-                    UnityEngine.PlayerPrefs.SetInt("killredlevel", UnityEngine.Application.loadedLevel - 2);
-                    ((UnityEngine.Behaviour) congratulations).enabled = true;
+                    if (!((UnityEngine.Behaviour) failed).enabled)
+                    {
+                        click.turnOn = false;
+                        UnityEngine.PlayerPrefs.SetInt("killredlevel", UnityEngine.Application.loadedLevel - 2);
+                        ((UnityEngine.Behaviour) congratulations).enabled = true;
+                    }
                 }
 
             UnityEngine.Object.Destroy((UnityEngine.Object) ((UnityEngine.Component) @object).gameObject);

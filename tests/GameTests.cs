@@ -125,7 +125,9 @@ public class GameTests
         PlayerPrefs.SetInt("killredlevel", 14);
         Play("down restart", "fall red1", "fall red2", "wait 1.3");
         Assert.Equal((true, 14), (Picture("nextlevel").enabled, Saved("killredlevel")));
-        Play("down selectlevel", "down tile15", "fall red1", "fall red2", "wait 3");
+        Play("down selectlevel", "down tile15", "fall red1", "fall red2", "wait 1.3", "fall green1", "wait 1.3");
+        Assert.Equal((true, false, 14), (Picture("failed").enabled, Picture("congratulations").enabled, Saved("killredlevel")));
+        Play("down restart", "fall red1", "fall red2", "wait 3");
         Assert.Equal((17, true, false, 15), (Application.loadedLevel, Picture("congratulations").enabled, Picture("nextlevel").enabled, Saved("killredlevel")));
     }
 
