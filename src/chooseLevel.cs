@@ -15,10 +15,10 @@ public class chooseLevel : MonoBehaviour
         zoom = true;
         // The growth stops at a scale of 1.4, so hovering enlarges a tile toward that cap. Locked
         // tiles keep their size.
-        if (!(((UnityEngine.Component) this).transform.localScale.x > 1.4f) && ((UnityEngine.Component) this).renderer.material.mainTexture != @lock)
+        if (!(transform.localScale.x > 1.4f) && renderer.material.mainTexture != @lock)
         {
-            ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with {x = ((UnityEngine.Component) this).transform.localScale.x + 0.7f * UnityEngine.Time.deltaTime};
-            ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with {y = ((UnityEngine.Component) this).transform.localScale.y + 0.7f * UnityEngine.Time.deltaTime};
+            transform.localScale = transform.localScale with {x = transform.localScale.x + 0.7f * UnityEngine.Time.deltaTime};
+            transform.localScale = transform.localScale with {y = transform.localScale.y + 0.7f * UnityEngine.Time.deltaTime};
         }
     }
 
@@ -31,23 +31,23 @@ public class chooseLevel : MonoBehaviour
     {
         // A tile still showing the lock texture cannot be clicked; the others load their scene
         // index.
-        if (((UnityEngine.Component) this).renderer.material.mainTexture != @lock) UnityEngine.Application.LoadLevel(loadlevel);
+        if (renderer.material.mainTexture != @lock) UnityEngine.Application.LoadLevel(loadlevel);
     }
 
     public virtual void Update()
     {
         // Once the mouse is off it, a tile shrinks while its scale is at least 0.95, back down to
         // its resting size.
-        if (!zoom && ((UnityEngine.Component) this).renderer.material.mainTexture != @lock)
-            if (!(((UnityEngine.Component) this).transform.localScale.x < 0.95f))
+        if (!zoom && renderer.material.mainTexture != @lock)
+            if (!(transform.localScale.x < 0.95f))
             {
-                ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with
+                transform.localScale = transform.localScale with
                 {
-                    x = ((UnityEngine.Component) this).transform.localScale.x - 0.1f * UnityEngine.Time.deltaTime
+                    x = transform.localScale.x - 0.1f * UnityEngine.Time.deltaTime
                 };
-                ((UnityEngine.Component) this).transform.localScale = ((UnityEngine.Component) this).transform.localScale with
+                transform.localScale = transform.localScale with
                 {
-                    y = ((UnityEngine.Component) this).transform.localScale.y - 0.1f * UnityEngine.Time.deltaTime
+                    y = transform.localScale.y - 0.1f * UnityEngine.Time.deltaTime
                 };
             }
     }

@@ -19,11 +19,11 @@ public class click : MonoBehaviour
         // Clicks do nothing once a result has set the flag false.
         if (turnOn)
         {
-            ((UnityEngine.Component) this).audio.Play();
+            audio.Play();
             // The short wait gives the sound time to start before the object, and so its
             // AudioSource, is destroyed.
             yield return new UnityEngine.WaitForSeconds(0.1f);
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 

@@ -10,7 +10,7 @@ public class guitextcolor : MonoBehaviour
     /// The colour is set again every frame, so any other change to this material colour is
     /// overwritten.
     /// </summary>
-    public virtual void Update() => ((UnityEngine.Component) this).guiText.material.color = color;
+    public virtual void Update() => guiText.material.color = color;
 
     public virtual void Main()
     {

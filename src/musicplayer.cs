@@ -8,7 +8,7 @@ public class musicplayer : MonoBehaviour
     /// Only this component is marked. Unity keeps its whole GameObject alive across scene loads, so
     /// the music goes on playing.
     /// </summary>
-    public virtual void Awake() => UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object) this);
+    public virtual void Awake() => UnityEngine.Object.DontDestroyOnLoad(this);
 
     public virtual void Main()
     {

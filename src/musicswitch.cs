@@ -25,12 +25,12 @@ public class musicswitch : MonoBehaviour
         // a scene reloads.
         if (a == m)
         {
-            ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) texture;
+            guiTexture.texture = texture;
             turnedoff = false;
         }
         else
         {
-            ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) textureoff;
+            guiTexture.texture = textureoff;
             turnedoff = true;
         }
     }
@@ -38,21 +38,21 @@ public class musicswitch : MonoBehaviour
     public virtual void OnMouseOver()
     {
         // While the music is off, the hover texture is not shown, so the off icon stays visible.
-        if (!turnedoff) ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) textureover;
+        if (!turnedoff) guiTexture.texture = textureover;
     }
 
     public virtual void OnMouseExit()
     {
-        if (!turnedoff) ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) texture;
+        if (!turnedoff) guiTexture.texture = texture;
     }
 
     public virtual void OnMouseDown()
     {
         // The texture being shown decides the toggle, so it must keep matching the real state of
         // the music.
-        if ((UnityEngine.Object) ((UnityEngine.Component) this).guiTexture.texture != (UnityEngine.Object) textureoff)
+        if (guiTexture.texture != textureoff)
         {
-            ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) textureoff;
+            guiTexture.texture = textureoff;
             ((UnityEngine.AudioSource) this.musicplayer.GetComponent(typeof(UnityEngine.AudioSource))).Stop();
             turnedoff = true;
         }
@@ -60,7 +60,7 @@ public class musicswitch : MonoBehaviour
         {
             ((UnityEngine.AudioSource) this.musicplayer.GetComponent(typeof(UnityEngine.AudioSource))).Play();
             turnedoff = false;
-            ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) texture;
+            guiTexture.texture = texture;
         }
     }
 

@@ -10,9 +10,9 @@ public class nextlevel : MonoBehaviour
 
     public int cont;
 
-    public virtual void OnMouseOver() => ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) texturaover;
+    public virtual void OnMouseOver() => guiTexture.texture = texturaover;
 
-    public virtual void OnMouseExit() => ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) textura;
+    public virtual void OnMouseExit() => guiTexture.texture = textura;
 
     public virtual void OnMouseDown()
     {

@@ -14,9 +14,9 @@ public class restart : MonoBehaviour
     {
     }
 
-    public virtual void OnMouseOver() => ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) texturaover;
+    public virtual void OnMouseOver() => guiTexture.texture = texturaover;
 
-    public virtual void OnMouseExit() => ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) textura;
+    public virtual void OnMouseExit() => guiTexture.texture = textura;
 
     public virtual void OnMouseDown()
     {

@@ -12,7 +12,7 @@ public class scenes : MonoBehaviour
     {
         // The first saved progress plus one tiles show their level texture. The cube and textures
         // arrays must each hold more than that many entries, or indexing fails.
-        for (int i = 0; i <= UnityEngine.PlayerPrefs.GetInt("killredlevel"); i++) ((UnityEngine.Component) cube[i].root).renderer.material.mainTexture = textures[i];
+        for (int i = 0; i <= UnityEngine.PlayerPrefs.GetInt("killredlevel"); i++) cube[i].root.renderer.material.mainTexture = textures[i];
     }
 
     public virtual void Main()

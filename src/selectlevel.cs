@@ -8,9 +8,9 @@ public class selectlevel : MonoBehaviour
 
     public UnityEngine.Texture2D texturaover;
 
-    public virtual void OnMouseOver() => ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) texturaover;
+    public virtual void OnMouseOver() => guiTexture.texture = texturaover;
 
-    public virtual void OnMouseExit() => ((UnityEngine.Component) this).guiTexture.texture = (UnityEngine.Texture) textura;
+    public virtual void OnMouseExit() => guiTexture.texture = textura;
 
     /// <summary>
     /// Scene index 2 is the level select scene that loading.cs also opens.

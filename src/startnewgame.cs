@@ -4,11 +4,11 @@ using UnityEngine;
 [Serializable]
 public class startnewgame : MonoBehaviour
 {
-    public virtual void Start() => ((UnityEngine.Component) this).guiText.material.color = UnityEngine.Color.yellow;
+    public virtual void Start() => guiText.material.color = UnityEngine.Color.yellow;
 
-    public virtual void OnMouseOver() => ((UnityEngine.Component) this).guiText.material.color = UnityEngine.Color.green;
+    public virtual void OnMouseOver() => guiText.material.color = UnityEngine.Color.green;
 
-    public virtual void OnMouseExit() => ((UnityEngine.Component) this).guiText.material.color = UnityEngine.Color.yellow;
+    public virtual void OnMouseExit() => guiText.material.color = UnityEngine.Color.yellow;
 
     public virtual void OnMouseDown()
     {
