@@ -16,14 +16,12 @@ public class musicswitch : MonoBehaviour
 
     public virtual void Start()
     {
-        bool m = true;
         // The music player object must exist by this name in every scene that uses this switch, or
         // the calls below fail.
         this.musicplayer = UnityEngine.GameObject.Find("musicplayer");
-        bool a = ((UnityEngine.AudioSource) this.musicplayer.GetComponent(typeof(UnityEngine.AudioSource))).audio.isPlaying;
         // The icon and the flag are set from whether the music is playing, so they stay right when
         // a scene reloads.
-        if (a == m)
+        if (((UnityEngine.AudioSource) this.musicplayer.GetComponent(typeof(UnityEngine.AudioSource))).isPlaying)
         {
             guiTexture.texture = texture;
             turnedoff = false;
